@@ -1,0 +1,56 @@
+using System;
+using System.Windows.Forms;
+
+/// <summary>
+/// Tracks which column a list view is sorted on and its direction; subclasses supply the column
+/// count.
+/// </summary>
+public abstract class AListviewSorter
+{
+	private int sort_column = 0;
+	private bool sort_Ascending = true;
+
+	protected abstract int ColCount();
+
+	public AListviewSorter(int Column, bool Ascending)
+	{
+		sort_column = Column;
+		sort_Ascending = Ascending;
+	}
+
+	public AListviewSorter()
+	{
+		sort_column = 0;
+		sort_Ascending = true;
+	}
+
+	public void SortColumn(int Index)
+	{
+		if (Index >= 0) {
+			if (Index < (ColCount())) {
+				// Choosing a new column always restarts ascending; clicking the same column flips
+				// direction. Negative or out-of-range indexes are ignored.
+				if (Index != sort_column) {
+					sort_column = Index;
+					sort_Ascending = true;
+				}
+				else {
+					int tmp = sort_Ascending == false ? 1 : 0;
+					sort_Ascending = tmp != 0;
+				}
+			}
+		}
+	}
+
+	public int ColNo {
+		get {
+			return sort_column;
+		}
+	}
+
+	public bool isAsc {
+		get {
+			return sort_Ascending;
+		}
+	}
+}

@@ -1,0 +1,27 @@
+using System.Collections;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+
+namespace myBluetooth;
+
+internal class FourColumnListviewSorter : AListviewSorter, IComparer
+{
+	public FourColumnListviewSorter(
+		int t,
+		[MarshalAs(   UnmanagedType.U1)]  bool   @as)
+		: base(t, @as)
+	{
+	}
+
+	public FourColumnListviewSorter()
+	{
+	}
+
+	/// <summary>
+	/// Reports four columns, matching the four-column list view this sorter serves.
+	/// </summary>
+	protected override int ColCount()
+	{
+		return 4;
+	}
+}

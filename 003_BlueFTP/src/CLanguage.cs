@@ -1,0 +1,103 @@
+using System;
+using BlueDorvidorNET;
+
+
+
+public partial class CLanguage
+{
+    // Shared:    
+    private static CLanguage system;
+
+    // Unique:
+    private string code;
+    private string name;
+
+
+
+    //////////////////////////////////////////////////////////////////////////
+    //
+    // Properties:
+    //
+
+    public string LanguageCode  // eg. "en"
+    { get { return code; } }
+
+    public string LanguageName  // eg. "English"
+    { get { return name; } }
+
+    public string DisplayName
+    {
+        get
+        {
+            // Reads the shared system language's name, so initialize must have run before a
+            // default-language entry is displayed.
+            if (CCurrentLanguage.isDefaultLanguage(code))
+            {
+                // "(default: Italiano)"
+                string msg = string.Format("(default: {0})", system.name);
+                GC.KeepAlive(this);
+                return msg;
+            }
+            else
+            {
+                // "Italiano (it)"
+                string msg = string.Format("{0} ({1})", name, code);
+                GC.KeepAlive(this);
+                return msg;
+            }
+        }
+    }
+
+
+
+    //////////////////////////////////////////////////////////////////////////
+    //
+    // Methods:
+    //
+
+    public override string ToString()
+    {
+        return DisplayName;
+    }
+
+    /// <summary>
+    /// Matches either another CLanguage or a bare code string; both compare codes ordinally and
+    /// case-sensitively, so "en" and "EN" differ.
+    /// </summary>
+    public override bool Equals(object obj)
+    {
+        CLanguage cl = obj as CLanguage;
+        if (cl != null)
+        {
+            bool ret = code.Equals(cl.code);
+            GC.KeepAlive(this);
+            return ret;
+        }
+        else
+        {
+            string value = obj as string;
+            if (value != null)
+            {
+                bool ret = string.Equals(code, value);
+                GC.KeepAlive(this);
+                return ret;
+            }
+        }
+        GC.KeepAlive(this);
+        return false;
+    }
+
+
+
+    //////////////////////////////////////////////////////////////////////////
+    //
+    // Internal static methods:
+    //
+
+    internal static void initialize(string systemLanguageCode)
+    {
+        // Replaces the shared system language, so default entries show the name from the latest
+        // call.
+        system = new CLanguage(systemLanguageCode);
+    }
+}
