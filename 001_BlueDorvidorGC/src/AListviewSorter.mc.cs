@@ -53,4 +53,14 @@ public abstract class AListviewSorter
 			return sort_Ascending;
 		}
 	}
+
+	/// <summary>
+	/// Compares two list-view items by the text of their sub-item in the sorted column; a
+	/// descending sort reverses the result.
+	/// </summary>
+	public int Compare(object x, object y)
+	{
+		int result = String.Compare(((ListViewItem)x).SubItems[sort_column].Text, ((ListViewItem)y).SubItems[sort_column].Text);
+		return sort_Ascending ? result : -result;
+	}
 }

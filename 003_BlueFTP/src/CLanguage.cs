@@ -16,6 +16,20 @@ public partial class CLanguage
 
     //////////////////////////////////////////////////////////////////////////
     //
+    // Constructor:
+    //
+
+    public CLanguage(string code)
+    {
+        // The name is the culture's own, eg. "italiano" for "it".
+        this.code = code;
+        this.name = new System.Globalization.CultureInfo(code).NativeName;
+    }
+
+
+
+    //////////////////////////////////////////////////////////////////////////
+    //
     // Properties:
     //
 

@@ -6,8 +6,8 @@ namespace BlueDorvidorGC
     public class OBEXFilename : IDisposable
     {
         // private data
-        private readonly OBEXPathname _Pathname;
-        private string _Filename;
+        private readonly OBEXPathname _Pathname = new OBEXPathname();
+        private string _Filename = String.Empty;
 
         private void dispose() { }
 

@@ -154,7 +154,7 @@ namespace BlueDorvidorGC
             }
             if (!(string.IsNullOrEmpty(Lang)))
             {
-                xml.WriteAttributeString("xml:lang", Lang);
+                xml.WriteAttributeString("xml", "lang", null, Lang);
             }
             if (!(string.IsNullOrEmpty(DName)))
             {
@@ -162,6 +162,66 @@ namespace BlueDorvidorGC
             }
             xml.WriteEndElement();
 
+        }
+
+        /// <summary>
+        /// Reads the folder or file element the reader stands on, as its name says, with every
+        /// attribute that WriteXML writes and the element's text as DName. An entry with no name
+        /// gives null. The reader is left on the element's end (on the element itself when it is
+        /// empty), so the caller's next Read() moves past it.
+        /// </summary>
+        public static OBEXFileRecord? ParseXML(XmlReader xml)
+        {
+            OBEXFileRecord record = new OBEXFileRecord(string.Compare(xml.Name, "folder", true) == 0);
+
+            if (xml.MoveToFirstAttribute())
+            {
+                do
+                {
+                    switch (xml.Name)
+                    {
+                        case "name": record.RName = xml.Value; break;
+                        case "size": uint.TryParse(xml.Value, out record.Size); break;
+                        case "modified": record.Modified = ParseDate(xml.Value); break;
+                        case "created": record.Created = ParseDate(xml.Value); break;
+                        case "accessed": record.Accessed = ParseDate(xml.Value); break;
+                        case "user-perm": record.UserPerm = xml.Value; break;
+                        case "group-perm": record.GroupPerm = xml.Value; break;
+                        case "other-perm": record.OtherPerm = xml.Value; break;
+                        case "owner": record.Owner = xml.Value; break;
+                        case "group": record.Group = xml.Value; break;
+                        case "type": record.Type = xml.Value; break;
+                        case "xml:lang": record.Lang = xml.Value; break;
+                    }
+                }
+                while (xml.MoveToNextAttribute());
+                xml.MoveToElement();
+            }
+            if (!xml.IsEmptyElement)
+            {
+                // Stops on the element's own end tag, whatever it holds.
+                int depth = xml.Depth;
+                while (xml.Read() && (xml.Depth > depth))
+                {
+                    if ((xml.NodeType == XmlNodeType.Text) || (xml.NodeType == XmlNodeType.CDATA))
+                    {
+                        record.DName += xml.Value;
+                    }
+                }
+            }
+            if (record.isEmpty)
+            {
+                return null;
+            }
+            return record;
+        }
+
+        // The form WriteXML writes; a date that does not fit it stays unset.
+        private static DateTime ParseDate(string value)
+        {
+            DateTime date;
+            DateTime.TryParseExact(value, "yyyyMMddTHHmmssZ", System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out date);
+            return date;
         }
 
     }

@@ -406,6 +406,38 @@ public partial class WebVersion
         this.rm = rmh;
     }
 
+    /// <summary>
+    /// Reads the newest version from the address in the appSettings entry VersionUrl. The result
+    /// is that version when it is newer than this one; otherwise an empty Version when suppress
+    /// was asked, so nothing is shown, and null, which shows NewVersionNone. A missing setting, a
+    /// failed download or text that is no version counts as not newer.
+    /// </summary>
+    private void WorkUpdate_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+    {
+        ServicePointManager.CertificatePolicy = new MyPolicy();
+        Version VersionWeb = null;
+        try
+        {
+            string url = System.Configuration.ConfigurationManager.AppSettings["VersionUrl"];
+            using (WebClient client = new WebClient())
+            {
+                VersionWeb = new Version(client.DownloadString(url).Trim());
+            }
+        }
+        catch (Exception)
+        {
+            // Not newer: VersionWeb stays null.
+        }
+        if ((VersionWeb != null) && (VersionWeb > ExecutableInfo.Version))
+        {
+            e.Result = VersionWeb;
+        }
+        else
+        {
+            e.Result = ((bool)e.Argument) ? new Version() : null;
+        }
+    }
+
     private void WorkUpdate_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
     {
         if (rm != null)
