@@ -103,11 +103,11 @@ namespace Tests
         public void InputBoxReturnsTextOnOkAndNullOnCancel()
         {
             int plainWidth = 0, imageWidth = 0;
-            using (Dialogs.Answer(f => { plainWidth = f.Width; f.CancelButton.PerformClick(); }))
+            using (new Answer(f => { plainWidth = f.Width; f.CancelButton.PerformClick(); }))
             {
                 Assert.Null(InputBox.Show("New folder", "Name:", "x"));
             }
-            using (Dialogs.Answer(f => { imageWidth = f.Width; f.Controls["Txt"].Text = "Photos"; f.AcceptButton.PerformClick(); }))
+            using (new Answer(f => { imageWidth = f.Width; f.Controls["Txt"].Text = "Photos"; f.AcceptButton.PerformClick(); }))
             {
                 Assert.Equal("Photos", InputBox.Show("New folder", "Name:", "x", new Bitmap(32, 32)));
             }

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using BlueDorvidorGUI;
 using BlueFTP;
 using BlueShared;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Tests
@@ -23,7 +24,7 @@ namespace Tests
             bool[] defaults = { true, true, true, false, false, true, false, false, false, false, true };
             using (Details_FORM form = new Details_FORM(columns, start))
             {
-                using (Dialogs.Answer(f =>
+                using (new Answer(f =>
                 {
                     CheckedListBox list = (CheckedListBox)f.Controls["ChkList"];
                     Func<string, bool[]> click = name =>
@@ -46,7 +47,7 @@ namespace Tests
             }
             using (Details_FORM form = new Details_FORM(columns, start))
             {
-                using (Dialogs.Answer(f => { ((Button)f.Controls["BtnDefault"]).PerformClick(); f.AcceptButton.PerformClick(); }))
+                using (new Answer(f => { ((Button)f.Controls["BtnDefault"]).PerformClick(); f.AcceptButton.PerformClick(); }))
                 {
                     form.ShowDialog();
                 }
@@ -87,6 +88,7 @@ namespace Tests
                 Assert.Equal(FormWindowState.Normal, form.WindowState);
                 Assert.Equal(bounds.Size, form.Size);
             }
+            Registry.CurrentUser.DeleteSubKeyTree(@"Software\BlueDorvidorTests");
         }
 
         [Fact]
@@ -118,13 +120,20 @@ namespace Tests
             listener.Start();
             ThreadPool.QueueUserWorkItem(_ =>
             {
-                HttpListenerContext request = listener.GetContext();
-                byte[] body = Encoding.ASCII.GetBytes(served);
-                request.Response.OutputStream.Write(body, 0, body.Length);
-                request.Response.Close();
+                try
+                {
+                    HttpListenerContext request = listener.GetContext();
+                    byte[] body = Encoding.ASCII.GetBytes(served);
+                    request.Response.OutputStream.Write(body, 0, body.Length);
+                    request.Response.Close();
+                }
+                catch (HttpListenerException)
+                {
+                    // Closed before any request came.
+                }
             });
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            using (Dialogs.Answer(f =>
+            using (new Answer(f =>
             {
                 Assert.Equal(ExecutableInfo.FullName, f.Text);
                 shown = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using Xunit;
 
@@ -8,25 +9,41 @@ using Xunit;
 
 namespace Tests
 {
-    static class Dialogs
+    /// <summary>
+    /// Answers the next modal dialog from inside its own message loop, as a user would. A failure
+    /// while answering cancels the dialog and is thrown again on Dispose.
+    /// </summary>
+    sealed class Answer : IDisposable
     {
-        /// <summary>
-        /// Answers the next modal dialog from inside its own message loop, as a user would.
-        /// </summary>
-        public static Timer Answer(Action<Form> answer)
+        private readonly Timer timer = new Timer { Interval = 50 };
+        private ExceptionDispatchInfo failure;
+
+        public Answer(Action<Form> answer)
         {
-            Timer timer = new Timer { Interval = 50 };
             timer.Tick += (sender, e) =>
             {
                 Form dialog = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible);
                 if (dialog != null)
                 {
                     timer.Stop();
-                    answer(dialog);
+                    try
+                    {
+                        answer(dialog);
+                    }
+                    catch (Exception ex)
+                    {
+                        failure = ExceptionDispatchInfo.Capture(ex);
+                        dialog.DialogResult = DialogResult.Cancel;
+                    }
                 }
             };
             timer.Start();
-            return timer;
+        }
+
+        public void Dispose()
+        {
+            timer.Dispose();
+            failure?.Throw();
         }
     }
 }
