@@ -10,7 +10,7 @@ namespace BlueDorvidorGUI
 /// </summary>
 public class CRegKeyBT
 {
-    private RegistryKey key;
+    private readonly RegistryKey key;
 
     /// <summary>
     /// The key at path below HKEY_CURRENT_USER, eg. { "Software", "BlueFTP" }.
