@@ -30,6 +30,10 @@ namespace Tests
             Assert.True(path.isRoot);
             Assert.Equal(0, path.DeepLevel);
             Assert.Empty(path.PathNames);
+
+            path.Clear();
+            path--;
+            Assert.True(path.isEmpty);
         }
 
         [Fact]

@@ -17,28 +17,30 @@ namespace BlueDorvidorGC
         #region initializers
         /// <summary>
         /// Returns the entered text when the dialog ends with OK and null on Cancel or close, so an
-        /// empty answer differs from a cancel. Null arguments keep the designer defaults.
+        /// empty answer differs from a cancel. Null arguments keep the designer defaults. The form
+        /// is disposed when it closes.
         /// </summary>
         public static string Show(IWin32Window owner, string title, string prompt, string default_text, Image img)
         {
-            InputBox customBox = new InputBox();
-            if (img != null) {
-                customBox.setImage(img);
-            }
-            if (title != null) {
-                customBox.Text = title;
-            }
-            if (prompt != null) {
-                customBox.Lbl.Text = prompt;
-            }
-            if (default_text != null) {
-                customBox.Txt.Text = default_text;
-            }
-            DialogResult dgl = customBox.ShowDialog(owner);
-            if (dgl == DialogResult.OK) {
-                return customBox.Txt.Text;
-            } else {
-                return null;
+            using (InputBox customBox = new InputBox()) {
+                if (img != null) {
+                    customBox.setImage(img);
+                }
+                if (title != null) {
+                    customBox.Text = title;
+                }
+                if (prompt != null) {
+                    customBox.Lbl.Text = prompt;
+                }
+                if (default_text != null) {
+                    customBox.Txt.Text = default_text;
+                }
+                DialogResult dgl = customBox.ShowDialog(owner);
+                if (dgl == DialogResult.OK) {
+                    return customBox.Txt.Text;
+                } else {
+                    return null;
+                }
             }
         }
         public static string Show(IWin32Window owner, string title, string prompt, string default_text) {

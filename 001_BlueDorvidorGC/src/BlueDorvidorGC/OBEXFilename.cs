@@ -103,9 +103,8 @@ namespace BlueDorvidorGC
 
                 if (pivot != -1)
                 {
-                    // For "/c.txt" the part before the slash is empty, so the path ends up empty,
-                    // not root.
-                    _Pathname.op_Assign(s.Substring(0, pivot));
+                    // The slash is kept, so "/c.txt" gives the root as its path.
+                    _Pathname.op_Assign(s.Substring(0, pivot + 1));
                     _Filename = s.Substring(pivot + 1);
                 }
                 else

@@ -75,11 +75,11 @@ namespace BlueDorvidorGC
         /// <summary>
         /// Steps up one folder in place and expects the "/x/" form. Searching from Length-2 skips
         /// the trailing slash: "/a/b/" finds index 2 and becomes "/a/", and "/a/" becomes the root.
-        /// The root is left as is.
+        /// The root and an empty path are left as is.
         /// </summary>
         public static OBEXPathname operator --(OBEXPathname lop)
         {
-            if (lop._Pathname != OBEXPathname.DIVCHAR)
+            if (lop._Pathname != OBEXPathname.DIVCHAR && !lop.isEmpty)
             {
                 string divchar = OBEXPathname.DIVCHAR;
                 const int i = 2;

@@ -299,7 +299,7 @@ public class ResourceManagerHelper
             GC.KeepAlive(this);
             return string.Empty;
         }
-        string result = rm.GetString(name);
+        string result = rm.GetString(name) ?? string.Empty;
         GC.KeepAlive(this);
         return result;
     }
