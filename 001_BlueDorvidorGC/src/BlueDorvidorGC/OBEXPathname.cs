@@ -14,9 +14,9 @@ namespace BlueDorvidorGC
         {
             _Pathname = APathname._Pathname;
         }
-        public OBEXPathname(string A17y)
+        public OBEXPathname(string APathname)
         {
-            _Pathname = format(A17y);
+            _Pathname = format(APathname);
         }
 
         private void dispose() { }

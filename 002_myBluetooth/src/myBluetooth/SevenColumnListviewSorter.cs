@@ -7,9 +7,9 @@ namespace myBluetooth;
 internal class SevenColumnListviewSorter : AListviewSorter, IComparer
 {
 	public SevenColumnListviewSorter(
-		int t,
-		[MarshalAs(   UnmanagedType.U1)]  bool   @as)
-		: base(t, @as)
+		int Column,
+		[MarshalAs(UnmanagedType.U1)] bool Ascending)
+		: base(Column, Ascending)
 	{
 	}
 

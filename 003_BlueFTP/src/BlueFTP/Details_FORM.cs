@@ -106,7 +106,7 @@ public class Details_FORM: Form
     // Methods:
     //
 
-    private void amq()
+    private void DisposeComponents()
     {
         Container container = components;
         if (container != null)
@@ -237,14 +237,14 @@ public class Details_FORM: Form
     }
 
     [HandleProcessCorruptedStateExceptions()]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             try
             {
                 // Disposes the designer components before the base form.
-                this.amq();
+                this.DisposeComponents();
             }
             finally
             {

@@ -94,7 +94,7 @@ public class FormSizeTracker
 
 
     //
-    // Publim methods:
+    // Public methods:
     //
 
     public FormSizeTracker(Form form, CRegKeyBT registry, [MarshalAs(UnmanagedType.U1)] bool loadFromRegistry)
@@ -268,7 +268,7 @@ public class ResourceManagerHelper
 
 
     //
-    // Publim methods:
+    // Public methods:
     //
 
     public ResourceManagerHelper(string resourceRoot)
@@ -442,7 +442,7 @@ public partial class WebVersion
     {
         if (rm != null)
         {
-            string except = ExecutableInfo.FullName;
+            string title = ExecutableInfo.FullName;
             string location = @"https://apps.example/native/windows/blueftp/";
 
             Version VersionWeb = e.Result as Version;
@@ -453,11 +453,11 @@ public partial class WebVersion
                 if (VersionWeb.Major > 0)
                 {
                     // Siamo in grado di confrontare;
-                    object[] bla = new object[2] { except, VersionWeb };
+                    object[] args = new object[2] { title, VersionWeb };
                     // The resource text holds literal backslash-n pairs that become line breaks;
                     // {0} is the program title and {1} the web version.
-                    string msg = rm.FormatMex("NewVersionFound", bla).Replace(@"\n", "\r\n");
-                    DialogResult result = MessageBox.Show(msg, except, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
+                    string msg = rm.FormatMex("NewVersionFound", args).Replace(@"\n", "\r\n");
+                    DialogResult result = MessageBox.Show(msg, title, MessageBoxButtons.YesNo, MessageBoxIcon.Asterisk);
                     if (result == DialogResult.Yes)
                     {
                         // On .NET Framework this opens the address in the default browser.
@@ -467,7 +467,7 @@ public partial class WebVersion
             }
             else
             {
-                MessageBox.Show(rm.GetString("NewVersionNone"), except, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(rm.GetString("NewVersionNone"), title, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             // Cleared so a second completion does nothing.
             rm = null;
