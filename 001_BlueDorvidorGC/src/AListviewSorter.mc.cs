@@ -27,7 +27,7 @@ public abstract class AListviewSorter
 	public void SortColumn(int Index)
 	{
 		if (Index >= 0) {
-			if (Index < (ColCount())) {
+			if (Index < ColCount()) {
 				// Choosing a new column always restarts ascending; clicking the same column flips
 				// direction. Negative or out-of-range indexes are ignored.
 				if (Index != sort_column) {
@@ -35,8 +35,7 @@ public abstract class AListviewSorter
 					sort_Ascending = true;
 				}
 				else {
-					int tmp = sort_Ascending == false ? 1 : 0;
-					sort_Ascending = tmp != 0;
+					sort_Ascending = !sort_Ascending;
 				}
 			}
 		}

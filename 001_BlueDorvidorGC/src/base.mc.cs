@@ -12,8 +12,8 @@ public sealed class @base
 	{
 		// Reads the extended list-view style, adds the 65536 bit and writes it back, keeping
 		// existing bits.
-		uint iStyle = unchecked((uint)(Module1.SendMessageW(AListView.Handle.ToPointer(), 4151, 0, 0) | 65536));
-		Module1.SendMessageW(AListView.Handle.ToPointer(), 4150, 0, unchecked((int)iStyle));
+		int iStyle = Module1.SendMessageW(AListView.Handle.ToPointer(), 4151, 0, 0) | 65536;
+		Module1.SendMessageW(AListView.Handle.ToPointer(), 4150, 0, iStyle);
 	}
 
 	public static unsafe void Listview_SetColumnWidth(ListView AListView, int columnIndex, int Width)

@@ -48,16 +48,12 @@ public partial class CLanguage
             if (CCurrentLanguage.isDefaultLanguage(code))
             {
                 // "(default: Italiano)"
-                string msg = string.Format("(default: {0})", system.name);
-                GC.KeepAlive(this);
-                return msg;
+                return string.Format("(default: {0})", system.name);
             }
             else
             {
                 // "Italiano (it)"
-                string msg = string.Format("{0} ({1})", name, code);
-                GC.KeepAlive(this);
-                return msg;
+                return string.Format("{0} ({1})", name, code);
             }
         }
     }
@@ -83,21 +79,16 @@ public partial class CLanguage
         CLanguage cl = obj as CLanguage;
         if (cl != null)
         {
-            bool ret = code.Equals(cl.code);
-            GC.KeepAlive(this);
-            return ret;
+            return code.Equals(cl.code);
         }
         else
         {
             string value = obj as string;
             if (value != null)
             {
-                bool ret = string.Equals(code, value);
-                GC.KeepAlive(this);
-                return ret;
+                return string.Equals(code, value);
             }
         }
-        GC.KeepAlive(this);
         return false;
     }
 

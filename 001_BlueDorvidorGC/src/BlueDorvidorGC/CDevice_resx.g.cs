@@ -67,13 +67,11 @@ namespace BlueDorvidorGC {
                 "COD_LAN_MINOR_UNCLASSIFIED"};
         
         public static System.Drawing.Image resourceImage(string ImageName, bool UseSmallImages) {
-            System.Drawing.Image retVal = ((System.Drawing.Image)(ResourceManager(UseSmallImages).GetObject(ImageName)));
-            return retVal;
+            return ((System.Drawing.Image)(ResourceManager(UseSmallImages).GetObject(ImageName)));
         }
         
 		public static System.Drawing.Bitmap resourceBitmap(string ImageName, bool UseSmallImages) {
-            System.Drawing.Bitmap retVal = ((System.Drawing.Bitmap)(ResourceManager(UseSmallImages).GetObject(ImageName)));
-            return retVal;
+            return ((System.Drawing.Bitmap)(ResourceManager(UseSmallImages).GetObject(ImageName)));
         }
         
 		public static System.Drawing.Icon resourceIcon(string ImageName, bool UseSmallImages) {
@@ -95,14 +93,12 @@ namespace BlueDorvidorGC {
 
         public static System.Drawing.Image CODImage(int Major, int Minor, bool UseSmallImages) {
 			string iName = COD_NAMES[CODImageIndex(Major, Minor)];
-            System.Drawing.Image retVal = (System.Drawing.Image)ResourceManager(UseSmallImages).GetObject(iName);
-            return retVal;
+            return (System.Drawing.Image)ResourceManager(UseSmallImages).GetObject(iName);
         }
         
 		public static System.Drawing.Bitmap CODBitmap(int Major, int Minor, bool UseSmallImages) {
 			string iName = COD_NAMES[CODImageIndex(Major, Minor)];
-			System.Drawing.Bitmap retVal = (System.Drawing.Bitmap)ResourceManager(UseSmallImages).GetObject(iName);
-            return retVal;
+			return (System.Drawing.Bitmap)ResourceManager(UseSmallImages).GetObject(iName);
         }
         
 		public static System.Drawing.Icon CODIcon(int Major, int Minor, bool UseSmallImages) {
@@ -116,12 +112,11 @@ namespace BlueDorvidorGC {
         }
 
         public static string CODImageName(int Major, int Minor) {
-			int Index = CODImageIndex(Major, Minor);
-			return COD_NAMES[Index];
+			return COD_NAMES[CODImageIndex(Major, Minor)];
         }
 
 		public static int CODImageIndex(int Major, int Minor, int BaseIndex) {
-			return (CODImageIndex(Major, Minor) + BaseIndex);
+			return CODImageIndex(Major, Minor) + BaseIndex;
 		}
 
 		public static int CODImageIndex(int Major, int Minor) {

@@ -82,8 +82,7 @@ namespace BlueDorvidorGC
             if (lop._Pathname != OBEXPathname.DIVCHAR && !lop.isEmpty)
             {
                 string divchar = OBEXPathname.DIVCHAR;
-                const int i = 2;
-                int pivot = lop._Pathname.LastIndexOf(divchar, lop._Pathname.Length - i);
+                int pivot = lop._Pathname.LastIndexOf(divchar, lop._Pathname.Length - 2);
 
                 lop._Pathname = lop._Pathname.Substring(0, pivot + 1);
             }

@@ -108,11 +108,10 @@ namespace BlueDorvidorGC
             // element text at the end.
             xml.WriteAttributeString("name", RName);
 
-            uint filesize = Size;
             // A zero-byte file therefore has no size attribute.
-            if (filesize > 0)
+            if (Size > 0)
             {
-                xml.WriteAttributeString("size", filesize.ToString());
+                xml.WriteAttributeString("size", Size.ToString());
             }
             if (Modified.Ticks != 0)
             {

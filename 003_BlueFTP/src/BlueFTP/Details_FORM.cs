@@ -60,7 +60,6 @@ public class Details_FORM: Form
             }
             // Needs at least one column.
             this.ChkList.SetItemChecked(0, true);
-            GC.KeepAlive(this);
             alive = true;
         }
         finally
@@ -108,12 +107,10 @@ public class Details_FORM: Form
 
     private void DisposeComponents()
     {
-        Container container = components;
-        if (container != null)
+        if (components != null)
         {
-            container.Dispose();
+            components.Dispose();
         }
-        GC.KeepAlive(this);
     }
 
     private void InitializeComponent()
@@ -179,7 +176,6 @@ public class Details_FORM: Form
             // ItemCheck fires before the change, so overriding NewValue blocks unchecking item 0.
             e.NewValue = CheckState.Checked;
         }
-        GC.KeepAlive(this);
     }
 
     private void BtnSelectAll_Click(object sender, EventArgs e)
@@ -194,7 +190,6 @@ public class Details_FORM: Form
             }
             while (++i < ChkList.Items.Count);
         }
-        GC.KeepAlive(this);
     }
 
     private void BtnClearAll_Click(object sender, EventArgs e)
@@ -208,7 +203,6 @@ public class Details_FORM: Form
             }
             while (++i < ChkList.Items.Count);
         }
-        GC.KeepAlive(this);
     }
 
     private void BtnInvert_Click(object sender, EventArgs e)
@@ -222,7 +216,6 @@ public class Details_FORM: Form
             }
             while (++i < ChkList.Items.Count);
         }
-        GC.KeepAlive(this);
     }
 
     private void BtnDefault_Click(object sender, EventArgs e)
@@ -233,7 +226,6 @@ public class Details_FORM: Form
         ChkList.SetItemChecked(2, true);
         ChkList.SetItemChecked(5, true);
         ChkList.SetItemChecked(10, true);
-        GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions()]

@@ -148,7 +148,6 @@ public class FormSizeTracker
                 ws.Y = me.Height;
             }
         }
-        GC.KeepAlive(this);
     }
 
     private void FORM_LocationChanged(object sender, EventArgs e)
@@ -162,7 +161,6 @@ public class FormSizeTracker
                 wp.Y = me.Top;
             }
         }
-        GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -225,7 +223,6 @@ public class FormSizeTracker
         {
             form.StartPosition = FormStartPosition.Manual;
         }
-        GC.KeepAlive(this);
         return position || size;
     }
 
@@ -239,7 +236,6 @@ public class FormSizeTracker
 
         // The current state is saved even when minimized; loading skips that value.
         this.regx.setDWord("ws", (int)form.WindowState);
-        GC.KeepAlive(this);
     }
 }
 
@@ -276,7 +272,6 @@ public class ResourceManagerHelper
         // Strings come from this assembly and its satellite assemblies under the resourceRoot base
         // name, chosen by the current UI culture.
         rm = new ResourceManager(resourceRoot, System.Reflection.Assembly.GetExecutingAssembly());
-        GC.KeepAlive(this);
     }
 
 
@@ -296,12 +291,9 @@ public class ResourceManagerHelper
     {
         if (string.IsNullOrEmpty(name))
         {
-            GC.KeepAlive(this);
             return string.Empty;
         }
-        string result = rm.GetString(name) ?? string.Empty;
-        GC.KeepAlive(this);
-        return result;
+        return rm.GetString(name) ?? string.Empty;
     }
 
     /** Returns the value of the count string resource.
@@ -315,15 +307,12 @@ public class ResourceManagerHelper
     {
         if (string.IsNullOrEmpty(baseName))
         {
-            GC.KeepAlive(this);
             return string.Empty;
         }
         // Count 1 looks up "Files_1" for base "Files"; any other count, zero included, looks up
         // "Files_X". The count fills {0}, so "{0} files" with 3 gives "3 files".
         string msg = baseName + ((count == 1) ? "_1" : "_X");
-        string result = string.Format(GetString(msg), count);
-        GC.KeepAlive(this);
-        return result;
+        return string.Format(GetString(msg), count);
     }
 
 
@@ -338,13 +327,10 @@ public class ResourceManagerHelper
     {
         if (string.IsNullOrEmpty(Message))
         {
-            GC.KeepAlive(this);
             return string.Empty;
         }
         // Arguments fill {0}, {1} and so on in order.
-        string result = string.Format(rm.GetString(Message), Arguments);
-        GC.KeepAlive(this);
-        return result;
+        return string.Format(rm.GetString(Message), Arguments);
     }
 
     /** Returns the text to display given its name.
@@ -357,13 +343,10 @@ public class ResourceManagerHelper
     {
         if (string.IsNullOrEmpty(Message))
         {
-            GC.KeepAlive(this);
             return string.Empty;
         }
         // No formatting here, so braces in the text stay literal.
-        string result = rm.GetString(Message);
-        GC.KeepAlive(this);
-        return result;
+        return rm.GetString(Message);
     }
 }
 
