@@ -49,14 +49,9 @@ public class Details_FORM: Form
             // Copied so the caller's array is untouched; BColumns needs at least as many entries
             // as HColumns.
             this.ret_stat = (bool[])BColumns.Clone();
-            int i = 0;
-            if (i < HColumns.Length)
+            for (int i = 0; i < HColumns.Length; i++)
             {
-                do
-                {
-                    this.ChkList.Items.Add(HColumns[i].Text, BColumns[i]);
-                }
-                while (++i < HColumns.Length);
+                this.ChkList.Items.Add(HColumns[i].Text, BColumns[i]);
             }
             // Needs at least one column.
             this.ChkList.SetItemChecked(0, true);
@@ -82,14 +77,9 @@ public class Details_FORM: Form
             // every time.
             if (this.DialogResult == DialogResult.OK)
             {
-                int i = 0;
-                if (i < ChkList.Items.Count)
+                for (int i = 0; i < ChkList.Items.Count; i++)
                 {
-                    do
-                    {
-                        this.ret_stat[i] = ChkList.GetItemChecked(i);
-                    }
-                    while (++i < ChkList.Items.Count);
+                    this.ret_stat[i] = ChkList.GetItemChecked(i);
                 }
                 // Column 0 is always reported as visible.
                 this.ret_stat[0] = true;
@@ -181,40 +171,25 @@ public class Details_FORM: Form
     private void BtnSelectAll_Click(object sender, EventArgs e)
     {
         // Starts at 1 because item 0 stays fixed; the same holds for Clear and Invert.
-        int i = 1;
-        if (i < ChkList.Items.Count)
+        for (int i = 1; i < ChkList.Items.Count; i++)
         {
-            do
-            {
-                ChkList.SetItemChecked(i, true);
-            }
-            while (++i < ChkList.Items.Count);
+            ChkList.SetItemChecked(i, true);
         }
     }
 
     private void BtnClearAll_Click(object sender, EventArgs e)
     {
-        int i = 1;
-        if (i < ChkList.Items.Count)
+        for (int i = 1; i < ChkList.Items.Count; i++)
         {
-            do
-            {
-                ChkList.SetItemChecked(i, false);
-            }
-            while (++i < ChkList.Items.Count);
+            ChkList.SetItemChecked(i, false);
         }
     }
 
     private void BtnInvert_Click(object sender, EventArgs e)
     {
-        int i = 1;
-        if (i < ChkList.Items.Count)
+        for (int i = 1; i < ChkList.Items.Count; i++)
         {
-            do
-            {
-                ChkList.SetItemChecked(i, !ChkList.GetItemChecked(i));
-            }
-            while (++i < ChkList.Items.Count);
+            ChkList.SetItemChecked(i, !ChkList.GetItemChecked(i));
         }
     }
 
