@@ -1,14 +1,11 @@
 using System.Collections;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace myBluetooth;
 
 internal class FourColumnListviewSorter : AListviewSorter, IComparer
 {
-	public FourColumnListviewSorter(
-		int Column,
-		[MarshalAs(UnmanagedType.U1)] bool Ascending)
+	public FourColumnListviewSorter(int Column, bool Ascending)
 		: base(Column, Ascending)
 	{
 	}

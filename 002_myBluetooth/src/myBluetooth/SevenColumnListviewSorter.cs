@@ -1,14 +1,11 @@
 using System.Collections;
-using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace myBluetooth;
 
 internal class SevenColumnListviewSorter : AListviewSorter, IComparer
 {
-	public SevenColumnListviewSorter(
-		int Column,
-		[MarshalAs(UnmanagedType.U1)] bool Ascending)
+	public SevenColumnListviewSorter(int Column, bool Ascending)
 		: base(Column, Ascending)
 	{
 	}

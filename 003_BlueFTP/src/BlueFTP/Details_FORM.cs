@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using System.Drawing.Imaging;
-using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 
 using BlueDorvidorNET;
@@ -204,7 +203,7 @@ public class Details_FORM: Form
     }
 
     [HandleProcessCorruptedStateExceptions()]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    protected override void Dispose(bool disposing)
     {
         if (disposing)
         {
@@ -237,7 +236,7 @@ public class Details_FORM: Form
 
 internal class FileSorter: AListviewSorter, System.Collections.IComparer
 {
-    public FileSorter(int Column, [MarshalAs(UnmanagedType.U1)] bool Ascending) : base(Column, Ascending)
+    public FileSorter(int Column, bool Ascending) : base(Column, Ascending)
     {
     }
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Resources;
 using System.ComponentModel;
 using System.Net;
-using System.Runtime.InteropServices;
 using System.Security.Cryptography.X509Certificates;
 
 using BlueDorvidorNET;
@@ -97,7 +96,7 @@ public class FormSizeTracker
     // Public methods:
     //
 
-    public FormSizeTracker(Form form, CRegKeyBT registry, [MarshalAs(UnmanagedType.U1)] bool loadFromRegistry)
+    public FormSizeTracker(Form form, CRegKeyBT registry, bool loadFromRegistry)
     {
         if (form != null)
         {
@@ -178,7 +177,6 @@ public class FormSizeTracker
         }
     }
 
-    [return: MarshalAs(UnmanagedType.U1)]
     private bool LoadFromRegx(Form form)
     {
         // -1 is returned for an absent value, and the form then keeps its own width.
@@ -368,7 +366,7 @@ public partial class WebVersion
     /// DoWork runs on a pool thread with suppress as its argument; when called from the UI thread,
     /// the completion handler comes back on it, so the message boxes belong to the UI.
     /// </summary>
-    public static void Check(ResourceManagerHelper rmh, [MarshalAs(UnmanagedType.U1)] bool suppress)
+    public static void Check(ResourceManagerHelper rmh, bool suppress)
     {
         // The instance is kept alive by the handlers the worker holds.
         WebVersion me = new WebVersion(rmh);
@@ -470,7 +468,6 @@ public partial class WebVersion
 
 class MyPolicy: ICertificatePolicy
 {
-    [return: MarshalAs(UnmanagedType.U1)]
     public virtual bool CheckValidationResult(ServicePoint srvPoint, X509Certificate certificate,
                                               WebRequest request, int certificateProblem)
     {
